@@ -1,0 +1,5 @@
+namespace EvreTix.Model {
+    public class M_UserInfo {
+        public int GroupID { get; set; }
+    }
+}
