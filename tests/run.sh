@@ -39,7 +39,7 @@ post Default.aspx log=
 has 您还没登录,请先登录!
 
 post Part_TimeInfo.aspx id=3
-has 标题:Waiter\<br/\>内容:Weekends
+has '标题:Waiter<br/>内容:Weekends'
 post Part_TimeInfo.aspx id=abc
 has '<br/><br/></p></card></wml>'
 
