@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 
 public partial class Wap_Part_Time_Part_TimeInfo : System.Web.UI.Page {
     EvreTix.BLL.B_WapNoverNVedio bnv = new EvreTix.BLL.B_WapNoverNVedio();
+    EvreTix.BLL.B_User buser = new EvreTix.BLL.B_User();
     protected void Page_Load(object sender, EventArgs e) {
         Response.Write("<?xml version='1.0' encoding='utf-8' ?>");
         Response.Write("<!DOCTYPE wml PUBLIC \"-//OPENWAVE.COM//DTD WML 1.3//EN\" \"http://www.openwave.com/dtd/wml13.dtd\">");
@@ -33,7 +34,9 @@ public partial class Wap_Part_Time_Part_TimeInfo : System.Web.UI.Page {
         Response.Write("<br/>");
         int id = EvreTix.Common.DataConverter.CLng(Request.Form["id"]);
         EvreTix.Model.M_WapNoverNVedio model = bnv.GetSelectByid(id);
-        if (model != null && model.Id > 0) {
+        string[] miniStrArr = log.Split('_');
+        EvreTix.Model.M_UserInfo bmodel = miniStrArr.Length > 1 ? buser.GetUserIDByUserName(miniStrArr[0]) : null;
+        if (model != null && model.Id > 0 && bmodel != null && bmodel.GroupID >= 5) {
             Response.Write("标题:" + model.Name);
             Response.Write("<br/>内容:" + model.Content);
         }

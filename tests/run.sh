@@ -38,9 +38,13 @@ done
 post Default.aspx log=
 has 您还没登录,请先登录!
 
-post Part_TimeInfo.aspx id=3
+post Part_TimeInfo.aspx 'log=five_1&id=3'
 has '标题:Waiter<br/>内容:Weekends'
-post Part_TimeInfo.aspx id=abc
+for form in id=3 'log=four_1&id=3'; do
+    post Part_TimeInfo.aspx "$form"
+    lacks Weekends
+done
+post Part_TimeInfo.aspx 'log=five_1&id=abc'
 has '<br/><br/></p></card></wml>'
 
 echo "$passed passed, $failed failed"
