@@ -28,9 +28,7 @@ public partial class Wap_Part_Time_Default : System.Web.UI.Page {
         Response.Write("</anchor><br/>");
 
         Response.Write("<br/>兼职信息:<br/>");
-        string miniString = log;
-        string[] miniStrArr;
-        miniStrArr = miniString.Split('_');
+        string[] miniStrArr = log.Split('_');
         if (miniStrArr != null && miniStrArr.Length > 1) {
             EvreTix.Model.M_UserInfo bmodel = buser.GetUserIDByUserName(miniStrArr[0]);
             if (bmodel != null && bmodel.GroupID >= 5) {
