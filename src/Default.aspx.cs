@@ -32,12 +32,12 @@ public partial class Wap_Part_Time_Default : System.Web.UI.Page {
         if (miniStrArr != null && miniStrArr.Length > 1) {
             EvreTix.Model.M_UserInfo bmodel = buser.GetUserIDByUserName(miniStrArr[0]);
             if (bmodel != null && bmodel.GroupID >= 5) {
-                List<EvreTix.Model.M_WapNoverNVedio> model = bnv.GetSelectType("兼职信息");
-                if (model != null && model.Count > 0) {
-                    foreach (EvreTix.Model.M_WapNoverNVedio bmodels in model) {
-                        Response.Write("<anchor>" + bmodels.Name + "<go href='Part_TimeInfo.aspx' method='post'>");
+                List<EvreTix.Model.M_WapNoverNVedio> models = bnv.GetSelectType("兼职信息");
+                if (models != null && models.Count > 0) {
+                    foreach (EvreTix.Model.M_WapNoverNVedio model in models) {
+                        Response.Write("<anchor>" + model.Name + "<go href='Part_TimeInfo.aspx' method='post'>");
                         Response.Write("<postfield name=\"log\" value=\"" + logField + "\"/>");
-                        Response.Write("<postfield name=\"id\" value=\"" + bmodels.Id + "\"/>");
+                        Response.Write("<postfield name=\"id\" value=\"" + model.Id + "\"/>");
                         Response.Write("</go></anchor><br/>");
                     }
                 }
